@@ -103,7 +103,7 @@ namespace _dorviZo
                     {
                         throw new IOException("Chemin d'archive invalide : " + entry.FileName);
                     }
-                    entry.ExtractWithPassword(dossierExtraction, ExtractExistingFileAction.OverwriteSilently, zip.Password);
+                    entry.Extract(dossierExtraction, ExtractExistingFileAction.OverwriteSilently);
                 }
             }
             foreach (string repertoire in Directory.GetFiles(@"C:\ExportNAV\Files\Images\Commandes\"))

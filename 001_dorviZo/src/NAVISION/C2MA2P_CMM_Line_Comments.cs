@@ -1,0 +1,15 @@
+namespace _dorviZo.NAVISION
+{
+    /// <summary>
+    /// Entity for a comment on a document line; a row is unique by its document type, document
+    /// number, document line number and line number.
+    /// </summary>
+    public class C2MA2P_CMM_Line_Comments
+    {
+        public byte[] timestamp { get; set; }
+        public int Document_Type { get; set; }
+        public string Document_No_ { get; set; }
+        public int Document_Line_No_ { get; set; }
+        public int Line_No_ { get; set; }
+    }
+}
