@@ -54,8 +54,8 @@ namespace _dorviZo.Mapping
         
         public static void deleteAllDevisEnCommande()
         {
-            // A bulk delete of quotes with Statut 4; it does not cascade to lines through the
-            // mapping and skips the session cache.
+            // A bulk delete of quotes with Statut 4 that skips the session cache; their lines go
+            // with them through the foreign key's ON DELETE CASCADE (on-delete in Devis.hbm.xml).
             NHibernateHelper.Session.CreateQuery("delete from Devis where Statut = 4")
             .ExecuteUpdate();
         }
