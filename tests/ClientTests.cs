@@ -28,11 +28,11 @@ namespace _dorviZo.Tests
             client.LstCommandeClient.Add(Cde(StatutCommande.LIVRE, debut.AddDays(20), 600000m));
             client.LstCommandeClient.Add(Cde(StatutCommande.ECSAISIE, debut.AddYears(-5), 7000000m));
 
-            // Bornes incluses : la commande du 1er octobre compte en A et en A1, celle d'un an
-            // avant en A1 et en A2 ; seules les commandes facturées comptent.
+            // Chaque commande compte dans une seule année : celle du 1er octobre en A, celle d'un
+            // an avant en A1 ; seules les commandes facturées comptent.
             Assert.Equal(1001m, client.ChiffreAffaireA);
-            Assert.Equal(231m, client.ChiffreAffaireA1);
-            Assert.Equal(4030m, client.ChiffreAffaireA2);
+            Assert.Equal(230m, client.ChiffreAffaireA1);
+            Assert.Equal(4000m, client.ChiffreAffaireA2);
             // Toute commande non facturée est en cours, quelle que soit sa date.
             Assert.Equal(7600000m, client.MontantCmdEnCours);
         }

@@ -38,5 +38,25 @@ namespace _dorviZo.Tests
             Assert.Equal(0, info.NbCommandeMoisCindy);
             Assert.Equal(0m, info.PanierMoyenAnneeCindy);
         }
+
+        [Fact]
+        public void Accueil_DernierJourDuMoisPrecedentEtDimancheDeLaSemainePrecedenteComptes()
+        {
+            Donnees.ViderBase();
+            DateTime debutMois = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+            DateTime lundi = DateTime.Today.AddDays(-(((int)DateTime.Today.DayOfWeek + 6) % 7));
+            Client client = Donnees.Client("A", "Menuiserie Dupont", "BR", true);
+            Donnees.Commande(client, "CV1", StatutCommande.LANCE, debutMois.AddHours(-6), 70m, "FNT", "");
+            Donnees.Commande(client, "CV2", StatutCommande.LANCE, lundi.AddHours(-12), 90m, "BB", "");
+            Donnees.Commande(client, "CV3", StatutCommande.LANCE, lundi.AddDays(-7), 10m, "BB", "");
+            Donnees.Enregistrer(client);
+
+            InfoAccueil info = new InfoAccueil();
+
+            // Le dernier jour du mois et le dimanche comptent jusqu'à 23:59:59.
+            Assert.Equal(70m, info.MontantCAMoisPrecedentFreddhy);
+            Assert.Equal(100m, info.MontantCASemainePrecedenteBenjamin);
+            Assert.Equal(2, info.NbCommandeSemainePrecedenteBenjamin);
+        }
     }
 }

@@ -127,9 +127,9 @@ namespace _dorviZo.Class
         get
         {
             decimal montant = 0;
-            // Both bounds are inclusive, so an invoiced order dated exactly on
-            // AppHelper.DateDebutAnnee counts in both this total and ChiffreAffaireA.
-            List<Commande> lstcom = LstCommandeClient.Where(c => c.Statut == StatutCommande.FACTURE && c.DateCommande <= AppHelper.DateDebutAnnee && c.DateCommande >= AppHelper.DateDebutAnnee.AddYears(-1)).ToList();
+            // The end bound is exclusive, so an invoiced order dated exactly on
+            // AppHelper.DateDebutAnnee counts only in ChiffreAffaireA.
+            List<Commande> lstcom = LstCommandeClient.Where(c => c.Statut == StatutCommande.FACTURE && c.DateCommande < AppHelper.DateDebutAnnee && c.DateCommande >= AppHelper.DateDebutAnnee.AddYears(-1)).ToList();
             foreach (Commande com in lstcom)
             {
                 montant += com.MontantTotalHT;
@@ -143,9 +143,9 @@ namespace _dorviZo.Class
         get
         {
             decimal montant = 0;
-            // Same inclusive bounds as ChiffreAffaireA1, so an order exactly one year before the
-            // start date counts in both A1 and A2.
-            List<Commande> lstcom = LstCommandeClient.Where(c => c.Statut == StatutCommande.FACTURE && c.DateCommande <= AppHelper.DateDebutAnnee.AddYears(-1) && c.DateCommande >= AppHelper.DateDebutAnnee.AddYears(-2)).ToList();
+            // Same bounds as ChiffreAffaireA1, so an order exactly one year before the start date
+            // counts only in A1.
+            List<Commande> lstcom = LstCommandeClient.Where(c => c.Statut == StatutCommande.FACTURE && c.DateCommande < AppHelper.DateDebutAnnee.AddYears(-1) && c.DateCommande >= AppHelper.DateDebutAnnee.AddYears(-2)).ToList();
             foreach (Commande com in lstcom)
             {
                 montant += com.MontantTotalHT;

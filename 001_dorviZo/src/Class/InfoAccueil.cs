@@ -201,9 +201,9 @@ namespace _dorviZo.Class
                 yearPrecedent -= 1;
             }
             DateTime dStart = new DateTime(yearPrecedent, monthPrecedent, 1, 0, 0, 0);
-            // The end is midnight at the start of the last day of the month, e.g. 2024-02-29
-            // 00:00:00 for February 2024, unlike the year range, which ends at 23:59:59.
-            DateTime dEnd = dStart.AddMonths(1).AddDays(-1);
+            // The end is the last second of the month, e.g. 2024-02-29 23:59:59 for February
+            // 2024, like the year range.
+            DateTime dEnd = dStart.AddMonths(1).AddSeconds(-1);
             MontantCAMoisPrecedent = MappingCommande.getMontantCommandeByDate(dStart, dEnd, "");
             NbCommandeMoisPrecedent = MappingCommande.getCountCommandeByDate(dStart, dEnd, "");
             if (NbCommandeMoisPrecedent != 0)
@@ -254,8 +254,7 @@ namespace _dorviZo.Class
             }
             //Mois En cours
             dStart = new DateTime(Datenow.Year, Datenow.Month, 1, 0, 0, 0);
-            // The end here is midnight on the first day of the next month, so this range is one
-            // day longer at the end than the previous-month range.
+            // The end here is midnight on the first day of the next month.
             dEnd = dStart.AddMonths(1);
             MontantCAMois = MappingCommande.getMontantCommandeByDate(dStart, dEnd, "");
             NbCommandeMois = MappingCommande.getCountCommandeByDate(dStart, dEnd, "");
@@ -337,8 +336,8 @@ namespace _dorviZo.Class
             }
 
             dStart = dateJour;
-            // The end is Sunday at 00:00:00, six days after the Monday start.
-            dEnd = dStart.AddDays(6);
+            // The end is Sunday at 23:59:59, the last second of the week.
+            dEnd = dStart.AddDays(7).AddSeconds(-1);
             MontantCASemainePrecedente = MappingCommande.getMontantCommandeByDate(dStart, dEnd, "");
             NbCommandeSemainePrecedente = MappingCommande.getCountCommandeByDate(dStart, dEnd, "");
             if (NbCommandeSemainePrecedente != 0)
