@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using _dorviZo.Class;
 using _dorviZo.Mapping;
 using NHibernate;
@@ -70,6 +72,20 @@ namespace _dorviZo.Tests
             Assert.Equal(new[] { 376.5m, 0m }, commande.LstCommandeLigne.OrderBy(l => l.No_Line).Select(l => l.MontantTotalHT));
             Assert.Null(MappingCommande.getCommandeByNo("CV9999", true));
             Assert.Equal(new[] { "Rappeler le client" }, MappingCommentaire.getLstCommentaireByDocNo("CV0012").Select(c => c.Text));
+
+            // Le taux de TVA ne dépend pas du séparateur décimal de la culture.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                commande.Escompte = 76.5m;
+                Assert.Equal(60m, commande.TVA);
+                Assert.Equal(360m, commande.MontantTotalTTC);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
     }
 }

@@ -126,11 +126,9 @@ namespace _dorviZo.Class
         {
             get
             {
-                // decimal.Parse uses the current culture, so "0,2" reads as 0.2 only where the
-                // comma is the decimal separator; under a dot-separator culture such as en-US the
-                // comma is taken as a group separator and the rate becomes 2. The VAT base is the
-                // discounted amount: HT 1000 and Escompte 100 give 0.2 × 900 = 180.
-                return decimal.Parse("0,2") * (this.MontantTotalHT - this.Escompte);
+                // The VAT base is the discounted amount: HT 1000 and Escompte 100 give 0.2 × 900 =
+                // 180.
+                return 0.2m * (this.MontantTotalHT - this.Escompte);
             }
         }
 
@@ -152,9 +150,9 @@ namespace _dorviZo.Class
             {
                 return
                     this.NomLivraison + "\n" +
-                    this.Addr1Livraison + (this.Addr2Livraison != "" ? "\n" + this.Addr2Livraison : "") + '\n' +
+                    this.Addr1Livraison + (!string.IsNullOrEmpty(this.Addr2Livraison) ? "\n" + this.Addr2Livraison : "") + '\n' +
                     this.CodePostalLivraison + " " + this.VilleLivraison + '\n' +
-                    (this.TelephoneLivraison != "" ? "Tél : " + this.TelephoneLivraison : "") + (this.FaxLivraison != "" ? " Fax : " + this.FaxLivraison : "") + "\n" +
+                    (!string.IsNullOrEmpty(this.TelephoneLivraison) ? "Tél : " + this.TelephoneLivraison : "") + (!string.IsNullOrEmpty(this.FaxLivraison) ? " Fax : " + this.FaxLivraison : "") + "\n" +
                     this.MailLivraison;
             }
         }
@@ -165,9 +163,9 @@ namespace _dorviZo.Class
             {
                 return
                     this.NomFacturation + "\n" +
-                    this.Addr1Facturation + (this.Addr2Facturation != "" ? "\n" + this.Addr2Facturation : "") + '\n' +
+                    this.Addr1Facturation + (!string.IsNullOrEmpty(this.Addr2Facturation) ? "\n" + this.Addr2Facturation : "") + '\n' +
                     this.CodePostalFacturation + " " + this.VilleFacturation + '\n' +
-                    (this.TelephoneFacturation != "" ? "Tél : " + this.TelephoneFacturation : "") + (this.FaxFacturation != "" ? " Fax : " + this.FaxFacturation : "") + "\n" +
+                    (!string.IsNullOrEmpty(this.TelephoneFacturation) ? "Tél : " + this.TelephoneFacturation : "") + (!string.IsNullOrEmpty(this.FaxFacturation) ? " Fax : " + this.FaxFacturation : "") + "\n" +
                     this.MailFacturation + '\n' +
                     "A l'attention de " + this.ContactClient;
             }
@@ -319,12 +317,11 @@ namespace _dorviZo.Class
                 rowLCarac.Cells.Add(new TableCell(new Paragraph(new Run(cmdL.Largeur.ToString()))));
                 // The "Hauteur" column is filled from Longueur.
                 rowLCarac.Cells.Add(new TableCell(new Paragraph(new Run(cmdL.Longueur.ToString()))));
-                // In the custom format "0 000.00" the space is a literal character, not a group
-                // separator, so 1234.5 prints as "1 234.50", 50 prints as "0 050.00", and 123456
-                // prints as "123 456.00".
-                rowLCarac.Cells.Add(new TableCell(new Paragraph(new Run(cmdL.MontantUnitaireHT.ToString("0 000.00") + " €"))));
+                // The format "#,##0.00" groups the thousands with the culture's separator, so
+                // 1234.5 prints as "1 234,50" and 50 as "50,00" in French.
+                rowLCarac.Cells.Add(new TableCell(new Paragraph(new Run(cmdL.MontantUnitaireHT.ToString("#,##0.00") + " €"))));
                 rowLCarac.Cells.Add(new TableCell(new Paragraph(new Run(cmdL.Quantite.ToString()))));
-                rowLCarac.Cells.Add(new TableCell(new Paragraph(new Run(cmdL.MontantTotalHT.ToString("0 000.00") + " €"))));
+                rowLCarac.Cells.Add(new TableCell(new Paragraph(new Run(cmdL.MontantTotalHT.ToString("#,##0.00") + " €"))));
                 foreach (var c in rowLCarac.Cells)
                 {
                     c.BorderThickness = new Thickness(1);
@@ -385,14 +382,13 @@ namespace _dorviZo.Class
             tableTemp.Columns.Add(new TableColumn());
             tableTemp.RowGroups.Add(new TableRowGroup());
             tableTemp.RowGroups[0].Rows.Add(new TableRow());
-            tableTemp.RowGroups[0].Rows[0].Cells.Add(new TableCell(new Paragraph(new Run("Montant HT : " + this.MontantTotalHT.ToString("0 000.00") + " €"))));
+            tableTemp.RowGroups[0].Rows[0].Cells.Add(new TableCell(new Paragraph(new Run("Montant HT : " + (this.MontantTotalHT - this.Escompte).ToString("#,##0.00") + " €"))));
             tableTemp.RowGroups[0].Rows.Add(new TableRow());
-            // This prints TTC minus the undiscounted HT, which folds the discount into the VAT
-            // line: with HT 1000 and Escompte 100 it shows 1080 - 1000 = 80, while the TVA
-            // property gives 180. They agree only when Escompte is zero.
-            tableTemp.RowGroups[0].Rows[1].Cells.Add(new TableCell(new Paragraph(new Run("TVA 20 % : " + (this.MontantTotalTTC - this.MontantTotalHT).ToString("0 000.00") + " €"))));
+            // HT is printed net of the discount, so HT + TVA = TTC: with HT 1000 and Escompte 100
+            // it shows 900 + 180 = 1080.
+            tableTemp.RowGroups[0].Rows[1].Cells.Add(new TableCell(new Paragraph(new Run("TVA 20 % : " + this.TVA.ToString("#,##0.00") + " €"))));
             tableTemp.RowGroups[0].Rows.Add(new TableRow());
-            tableTemp.RowGroups[0].Rows[2].Cells.Add(new TableCell(new Paragraph(new Run("Montant TTC : " + this.MontantTotalTTC.ToString("0 000.00") + " €"))));
+            tableTemp.RowGroups[0].Rows[2].Cells.Add(new TableCell(new Paragraph(new Run("Montant TTC : " + this.MontantTotalTTC.ToString("#,##0.00") + " €"))));
 
             tableTemp.BorderThickness = new Thickness(1);
             tableTemp.BorderBrush = new SolidColorBrush(Color.FromRgb(0, 0, 0));

@@ -79,7 +79,7 @@ namespace _dorviZo.Class
             {
                 // The TTC total subtracts the discount again before adding VAT, so HT 1000,
                 // Escompte 100 gives 900 + 180 = 1080. The HT line printed on the document is the
-                // pre-discount amount.
+                // amount net of the discount.
                 return this.MontantTotalHT - this.Escompte + this.TVA;
             }
         }
@@ -92,9 +92,8 @@ namespace _dorviZo.Class
                 res += this.NomLivraison;
                 res += "\n";
                 res += this.Addr1Livraison;
-                // Only an empty string suppresses the second address line; a null value is not
-                // equal to "" and adds a bare newline.
-                res += this.Addr2Livraison != "" ? "\n" + this.Addr2Livraison : "";
+                // An empty or null second address line is left out.
+                res += !string.IsNullOrEmpty(this.Addr2Livraison) ? "\n" + this.Addr2Livraison : "";
                 res += "\n";
                 res += this.CodePostalLivraison;
                 res += " ";
@@ -102,8 +101,8 @@ namespace _dorviZo.Class
                 res += "\n";
                 // Telephone and fax share one line; if both are empty that line is left blank but
                 // the newline is still written.
-                res += this.TelephoneLivraison != "" ? "Tél : " + this.TelephoneLivraison : "";
-                res += this.FaxLivraison != "" ? " Fax : " + this.FaxLivraison : "";
+                res += !string.IsNullOrEmpty(this.TelephoneLivraison) ? "Tél : " + this.TelephoneLivraison : "";
+                res += !string.IsNullOrEmpty(this.FaxLivraison) ? " Fax : " + this.FaxLivraison : "";
                 res += "\n";
                 res += this.MailLivraison;
                 return res;
@@ -117,14 +116,14 @@ namespace _dorviZo.Class
                 res += this.NomFacturation;
                 res += "\n";
                 res += this.Addr1Facturation;
-                res += this.Addr2Facturation != "" ? "\n" + this.Addr2Facturation : "";
+                res += !string.IsNullOrEmpty(this.Addr2Facturation) ? "\n" + this.Addr2Facturation : "";
                 res += "\n";
                 res += this.CodePostalFacturation;
                 res += " ";
                 res += this.VilleFacturation;
                 res += "\n";
-                res += this.TelephoneFacturation != "" ? "Tél : " + this.TelephoneFacturation : "";
-                res += this.FaxFacturation != "" ? " Fax : " + this.FaxFacturation : "";
+                res += !string.IsNullOrEmpty(this.TelephoneFacturation) ? "Tél : " + this.TelephoneFacturation : "";
+                res += !string.IsNullOrEmpty(this.FaxFacturation) ? " Fax : " + this.FaxFacturation : "";
                 res += "\n";
                 res += this.MailFacturation;
                 // The attention line is always appended, even when ContactClient is empty or null.
@@ -259,11 +258,11 @@ namespace _dorviZo.Class
                 rowLigne12.Cells.Add(new TableCell(new Paragraph(new Run(ligne.Produit))));
                 rowLigne12.Cells.Add(new TableCell(new Paragraph(new Run(ligne.Largeur.ToString()))));
                 rowLigne12.Cells.Add(new TableCell(new Paragraph(new Run(ligne.Longueur.ToString()))));
-                // In the custom format "0 000.00" the space is a literal, and at least four
-                // integer digits are forced. For example, 12.5 prints as "0 012.50".
-                rowLigne12.Cells.Add(new TableCell(new Paragraph(new Run(ligne.MontantUnitaireHT.ToString("0 000.00") + " €"))));
+                // The format "#,##0.00" groups the thousands with the culture's separator. For
+                // example, 12.5 prints as "12,50" in French.
+                rowLigne12.Cells.Add(new TableCell(new Paragraph(new Run(ligne.MontantUnitaireHT.ToString("#,##0.00") + " €"))));
                 rowLigne12.Cells.Add(new TableCell(new Paragraph(new Run(ligne.Quantite.ToString()))));
-                rowLigne12.Cells.Add(new TableCell(new Paragraph(new Run(ligne.MontantTotalHT.ToString("0 000.00") + " €"))));
+                rowLigne12.Cells.Add(new TableCell(new Paragraph(new Run(ligne.MontantTotalHT.ToString("#,##0.00") + " €"))));
                 foreach (TableCell cell in rowLigne12.Cells)
                 {
                     cell.BorderThickness = new System.Windows.Thickness(1);
@@ -316,12 +315,12 @@ namespace _dorviZo.Class
             Total.Columns.Add(new TableColumn());
             Total.RowGroups.Add(new TableRowGroup());
             Total.RowGroups[0].Rows.Add(new TableRow());
-            Total.RowGroups[0].Rows[0].Cells.Add(new TableCell(new Paragraph(new Run("Montant HT : " + MontantTotalHT.ToString("0 000.00") + " €"))));
+            Total.RowGroups[0].Rows[0].Cells.Add(new TableCell(new Paragraph(new Run("Montant HT : " + (MontantTotalHT - Escompte).ToString("#,##0.00") + " €"))));
             Total.RowGroups[0].Rows.Add(new TableRow());
             // The label hard-codes 20 %. It must stay in step with the rate in TVA.
-            Total.RowGroups[0].Rows[1].Cells.Add(new TableCell(new Paragraph(new Run("TVA 20 % : " + TVA.ToString("0 000.00") + " €"))));
+            Total.RowGroups[0].Rows[1].Cells.Add(new TableCell(new Paragraph(new Run("TVA 20 % : " + TVA.ToString("#,##0.00") + " €"))));
             Total.RowGroups[0].Rows.Add(new TableRow());
-            Total.RowGroups[0].Rows[2].Cells.Add(new TableCell(new Paragraph(new Run("Montant TTC : " + MontantTotalTTC.ToString("0 000.00") + " €"))));
+            Total.RowGroups[0].Rows[2].Cells.Add(new TableCell(new Paragraph(new Run("Montant TTC : " + MontantTotalTTC.ToString("#,##0.00") + " €"))));
             Total.BorderThickness = new System.Windows.Thickness(1);
             Total.BorderBrush = new SolidColorBrush(Color.FromRgb(0, 0, 0));
             pnlTabTotal.RowGroups[0].Rows[0].Cells.Add(new TableCell(Total));
