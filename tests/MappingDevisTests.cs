@@ -60,6 +60,7 @@ namespace _dorviZo.Tests
             Assert.Equal(200m, devis.TVA);
             Assert.Equal(1200m, devis.MontantTotalTTC);
             Assert.Equal("Communiqué au client", devis.StatutDevisText);
+            Assert.Null(MappingDevis.getDevisByNo("DV9999", true));
         }
     }
 }

@@ -18,6 +18,10 @@ namespace _dorviZo.Tests
             MappingVersion.MAJVersionDataBase("v1.1");
             NHibernateHelper.Session.Clear();
             Assert.Equal("v1.1", MappingVersion.getVersionDataBase().Value);
+
+            // Après la fermeture de la session partagée, la suivante est ouverte à la demande.
+            NHibernateHelper.CloseSession();
+            Assert.Equal("v1.1", MappingVersion.getVersionDataBase().Value);
         }
     }
 }

@@ -56,12 +56,12 @@ namespace _dorviZo
         }
 
         /// <summary>
-        /// This closes the shared session, but the field keeps the reference. Session still returns
-        /// that same object afterwards.
+        /// This closes the shared session; the next use of Session opens a new one.
         /// </summary>
         public static void CloseSession()
         {
             _session.Close();
+            _session = null;
         }
     }
 }

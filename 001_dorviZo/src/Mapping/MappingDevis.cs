@@ -42,9 +42,8 @@ namespace _dorviZo.Mapping
             // UniqueResult throws if more than one Devis has this No, and returns null if none
             // does.
             Devis devis = NHibernateHelper.Session.CreateCriteria(typeof(Devis)).Add(Restrictions.Eq("No", noDevis)).UniqueResult<Devis>();
-            if (withDevisLigne)
+            if (withDevisLigne && devis != null)
             {
-                // If no Devis was found, devis is null here and this line throws.
                 NHibernate.NHibernateUtil.Initialize(devis.LstDevisLigne);
             }
 
