@@ -173,8 +173,10 @@ namespace _dorviZo.NAVISION
         /// </summary>
         public static List<C2MA2P_CMM_Job_Delivery_Address> getLstJobDeliveryAddress()
         {
-            var entities = new NAVEntities();
-            return entities.C2MA2P_CMM_Job_Delivery_Address.ToList();
+            using (var entities = new NAVEntities())
+            {
+                return entities.C2MA2P_CMM_Job_Delivery_Address.ToList();
+            }
         }
     }
 }

@@ -5,7 +5,7 @@ namespace _dorviZo.NAVISION
 {
     /// <summary>
     /// Read-only queries over the line-comment table, split by document number prefix. Each call
-    /// opens a new NAVEntities context and never disposes it.
+    /// opens a new NAVEntities context and disposes it once the list is read.
     /// </summary>
     public static class MappingC2MA2P_CMM_Line_Comments
     {
@@ -15,12 +15,12 @@ namespace _dorviZo.NAVISION
         /// <returns></returns>
         public static List<C2MA2P_CMM_Line_Comments> getLstCMMLineCommentsForCommande()
         {
-            // The context is not disposed, so the returned entities stay attached to it and its
-            // connection is released only by garbage collection.
-            NAVEntities context = new NAVEntities();
-            // Orders are told apart only by the "CV" prefix; StartsWith becomes a SQL LIKE test,
-            // so a document numbered without that prefix never appears here.
-            return context.C2MA2P_CMM_Line_Comments.Where(c => c.Document_No_.StartsWith("CV")).ToList();
+            using (NAVEntities context = new NAVEntities())
+            {
+                // Orders are told apart only by the "CV" prefix; StartsWith becomes a SQL LIKE test,
+                // so a document numbered without that prefix never appears here.
+                return context.C2MA2P_CMM_Line_Comments.Where(c => c.Document_No_.StartsWith("CV")).ToList();
+            }
         }
 
         /// <summary>
@@ -29,10 +29,12 @@ namespace _dorviZo.NAVISION
         /// <returns></returns>
         public static List<C2MA2P_CMM_Line_Comments> getLstCMMLineCommentsForDevis()
         {
-            NAVEntities context = new NAVEntities();
-            // Same query as for orders but with the "DV" prefix, so a row whose number starts with
-            // neither prefix is left out of both lists.
-            return context.C2MA2P_CMM_Line_Comments.Where(c => c.Document_No_.StartsWith("DV")).ToList();
+            using (NAVEntities context = new NAVEntities())
+            {
+                // Same query as for orders but with the "DV" prefix, so a row whose number starts with
+                // neither prefix is left out of both lists.
+                return context.C2MA2P_CMM_Line_Comments.Where(c => c.Document_No_.StartsWith("DV")).ToList();
+            }
         }
 
         /// <summary>
@@ -42,10 +44,12 @@ namespace _dorviZo.NAVISION
         /// <returns></returns>
         public static List<C2MA2P_CMM_Line_Comments> getLstCMMLineCommentsForCommandePartial(List<string> list)
         {
-            NAVEntities context = new NAVEntities();
-            // Contains is turned into an SQL IN list, so a very large list makes a long query and
-            // an empty list returns no rows; a null list throws.
-            return context.C2MA2P_CMM_Line_Comments.Where(c => list.Contains(c.Document_No_)).ToList();
+            using (NAVEntities context = new NAVEntities())
+            {
+                // Contains is turned into an SQL IN list, so a very large list makes a long query and
+                // an empty list returns no rows; a null list throws.
+                return context.C2MA2P_CMM_Line_Comments.Where(c => list.Contains(c.Document_No_)).ToList();
+            }
         }
 
         /// <summary>
@@ -55,10 +59,12 @@ namespace _dorviZo.NAVISION
         /// <returns></returns>
         public static List<C2MA2P_CMM_Line_Comments> getLstCMMLineCommentsForDevisPartial(List<string> list)
         {
-            NAVEntities context = new NAVEntities();
-            // This matches the order variant exactly; no prefix is checked, so passing order
-            // numbers here returns order comments too.
-            return context.C2MA2P_CMM_Line_Comments.Where(c => list.Contains(c.Document_No_)).ToList();
+            using (NAVEntities context = new NAVEntities())
+            {
+                // This matches the order variant exactly; no prefix is checked, so passing order
+                // numbers here returns order comments too.
+                return context.C2MA2P_CMM_Line_Comments.Where(c => list.Contains(c.Document_No_)).ToList();
+            }
         }
     }
 }
