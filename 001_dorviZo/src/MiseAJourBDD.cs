@@ -47,6 +47,8 @@ namespace _dorviZo
 
         private bool MajComplete = false;
 
+        private bool MajEnErreur = false;
+
         private List<Client> lstClientNAV = null;
 
         private List<Commande> lstCommandeNAV = null;
@@ -73,20 +75,26 @@ namespace _dorviZo
             }
             try
             {
-                var ftp = new FtpClient("ftp.cluster010.ovh.net");
-                ftp.Credentials = new NetworkCredential("FTP_USER", "FTP_PASSWORD");
+                using (var ftp = new FtpClient("ftp.cluster010.ovh.net"))
+                {
+                    ftp.Credentials = new NetworkCredential("FTP_USER", "FTP_PASSWORD");
 
-                ftp.Connect();
+                    ftp.Connect();
 
-                ftp.DownloadFile(@"C:\ExportNAV\ExportNAV.zip", @"/www/ExportNAV/" + NomFichier);
+                    ftp.DownloadFile(@"C:\ExportNAV\ExportNAV.zip", @"/www/ExportNAV/" + NomFichier);
 
-                ftp.Disconnect();
+                    ftp.Disconnect();
+                }
             }
             catch (Exception e)
             {
-                setting.imgGridDownloadChargement.Visibility = Visibility.Hidden;
-                setting.imgGridDownloadRefuse.Visibility = Visibility.Visible;
-                setting.lblInfoGridTelechargementEtDecompression.Content = "Impossible de télécharger le fichier.";
+                setting.Dispatcher.Invoke(() =>
+                {
+                    setting.imgGridDownloadChargement.Visibility = Visibility.Hidden;
+                    setting.imgGridDownloadRefuse.Visibility = Visibility.Visible;
+                    setting.lblInfoGridTelechargementEtDecompression.Content = "Impossible de télécharger le fichier.";
+                });
+                throw;
             }
         }
 
@@ -198,7 +206,7 @@ namespace _dorviZo
                     }
                     else
                     {
-                        contact = client.LstContact.FirstOrDefault(c => c.Code == contactCSV.Split(';')[0]);
+                        contact = client?.LstContact.FirstOrDefault(c => c.Code == contactCSV.Split(';')[0]);
                         if (contact == null)
                         {
                             contact = new Contact();
@@ -210,13 +218,16 @@ namespace _dorviZo
                     contact.Phone = contactCSV.Split(';')[2];
                     contact.PortablePhone = contactCSV.Split(';')[3];
                     contact.Mail = contactCSV.Split(';')[4];
-                    contact.Client = client;
-
-                    if (contact.Id == 0)
+                    if (client != null)
                     {
-                        client.LstContact.Add(contact);
-                    }                    
-                    lstContactNAV.Add(contact);
+                        contact.Client = client;
+
+                        if (contact.Id == 0)
+                        {
+                            client.LstContact.Add(contact);
+                        }
+                        lstContactNAV.Add(contact);
+                    }
                     i++;
                     bgWorkerContact.ReportProgress((int)(double.Parse(i.ToString()) / count * 100));
                 }
@@ -240,7 +251,7 @@ namespace _dorviZo
                         adresseClient = new AdresseClient();
                     }
                     else {
-                        adresseClient = client.LstAdresseClient.FirstOrDefault(a => a.Code == clientAdresseCSV.Split(';')[0]);
+                        adresseClient = client?.LstAdresseClient.FirstOrDefault(a => a.Code == clientAdresseCSV.Split(';')[0]);
                         if (adresseClient == null)
                         {
                             adresseClient = new AdresseClient();
@@ -257,12 +268,15 @@ namespace _dorviZo
                     adresseClient.Fax = clientAdresseCSV.Split(';')[7];
                     adresseClient.Mail = clientAdresseCSV.Split(';')[8];
                     adresseClient.AdresseParDefautLivraison = clientAdresseCSV.Split(';')[9] == "1" ? true : false;
-                    adresseClient.Client = client;
-
-                    if (adresseClient.Id == 0)
+                    if (client != null)
                     {
-                        client.LstAdresseClient.Add(adresseClient);
-                    }                    
+                        adresseClient.Client = client;
+
+                        if (adresseClient.Id == 0)
+                        {
+                            client.LstAdresseClient.Add(adresseClient);
+                        }
+                    }
                     i++;
                     bgWorkerAdresseClient.ReportProgress((int)(double.Parse(i.ToString()) / count * 100));
                 }
@@ -289,7 +303,7 @@ namespace _dorviZo
                         commande = new Commande();
                     }
                     else {
-                        commande = client.LstCommandeClient.FirstOrDefault(c => c.No == commandeCSV.Split(';')[2]);
+                        commande = client?.LstCommandeClient.FirstOrDefault(c => c.No == commandeCSV.Split(';')[2]);
                         if (commande == null)
                         {
                             commande = new Commande();
@@ -336,15 +350,18 @@ namespace _dorviZo
                     commande.MontantTotalHT = decimal.Parse(commandeCSV.Split(';')[28]);
                     commande.CodeVendeur = commandeCSV.Split(';')[29];
 
-                    commande.Client = client;
-                    commande.NomClient = client.Name;
-
-                    if (commande.Id == 0)
+                    if (client != null)
                     {
-                        client.LstCommandeClient.Add(commande);
+                        commande.Client = client;
+                        commande.NomClient = client.Name;
+
+                        if (commande.Id == 0)
+                        {
+                            client.LstCommandeClient.Add(commande);
+                        }
+
+                        lstCommandeNAV.Add(commande);
                     }
-                    
-                    lstCommandeNAV.Add(commande);
                     i++;
                     bgWorkerCommande.ReportProgress((int)(double.Parse(i.ToString()) / count * 100));
                 }
@@ -361,7 +378,7 @@ namespace _dorviZo
                         commandeLigne = new CommandeLigne();
                     }
                     else {
-                        commandeLigne = commande.LstCommandeLigne.FirstOrDefault(l => l.No_Line == int.Parse(commandeLigneCSV.Split(';')[1]));
+                        commandeLigne = commande?.LstCommandeLigne.FirstOrDefault(l => l.No_Line == int.Parse(commandeLigneCSV.Split(';')[1]));
                         if (commandeLigne == null)
                         {
                             commandeLigne = new CommandeLigne();
@@ -377,11 +394,14 @@ namespace _dorviZo
                     commandeLigne.MontantUnitaireHT = decimal.Parse(commandeLigneCSV.Split(';')[7]);
                     commandeLigne.Description = commandeLigneCSV.Split(';')[8].Replace("|", "\r\n");
                     commandeLigne.LienImageChassis = commandeLigneCSV.Split(';')[9];
-                    commandeLigne.Commande = commande;
-                    if (commandeLigne.Id == 0)
+                    if (commande != null)
                     {
-                        commande.LstCommandeLigne.Add(commandeLigne);
-                    }                    
+                        commandeLigne.Commande = commande;
+                        if (commandeLigne.Id == 0)
+                        {
+                            commande.LstCommandeLigne.Add(commandeLigne);
+                        }
+                    }
                     i++;
                     bgWorkerCommande.ReportProgress((int)(double.Parse(i.ToString()) / count * 100));
                 }
@@ -408,7 +428,7 @@ namespace _dorviZo
                         devis = new Devis();
                     }
                     else {
-                        devis = client.LstDevisClient.FirstOrDefault(d => d.No == devisCSV.Split(';')[2]);
+                        devis = client?.LstDevisClient.FirstOrDefault(d => d.No == devisCSV.Split(';')[2]);
                         if (devis == null)
                         {
                             devis = new Devis();
@@ -482,7 +502,7 @@ namespace _dorviZo
                     }
                     else
                     {
-                        devisLigne = devis.LstDevisLigne.FirstOrDefault(l => l.No_Line == int.Parse(devisLigneCSV.Split(';')[1]));
+                        devisLigne = devis?.LstDevisLigne.FirstOrDefault(l => l.No_Line == int.Parse(devisLigneCSV.Split(';')[1]));
                         if (devisLigne == null)
                         {
                             devisLigne = new DevisLigne();
@@ -684,9 +704,14 @@ namespace _dorviZo
 
         void BgWorker_DoWork_SaveToBdd(object sender, DoWorkEventArgs e)
         {
-            while (!bgWorkerAdresseClientFinished || !bgWorkerClientFinished || !bgWorkerCommandeFinished || !bgWorkerDevisFinished || !bgWorkerContactFinished || !bgWorkerCommentaireFinished)
+            while (!MajEnErreur && (!bgWorkerAdresseClientFinished || !bgWorkerClientFinished || !bgWorkerCommandeFinished || !bgWorkerDevisFinished || !bgWorkerContactFinished || !bgWorkerCommentaireFinished))
             {
                 System.Threading.Thread.Sleep(5000);
+            }
+            if (MajEnErreur)
+            {
+                e.Result = 1;
+                return;
             }
             bgWorkerSaveToBDD.ReportProgress(1);
             if (MajComplete) {
@@ -771,6 +796,8 @@ namespace _dorviZo
                 setting.imgGridDownloadChargement.Visibility = Visibility.Hidden;
                 setting.imgGridDownloadRefuse.Visibility = Visibility.Visible;
                 setting.lblInfoGridTelechargementEtDecompression.Content = "Mise à jour terminé avec erreurs.";
+                setting.btnMAJ.IsEnabled = true;
+                setting.btnMAJPartial.IsEnabled = true;
             }
         }
 
@@ -787,6 +814,7 @@ namespace _dorviZo
                 setting.imgGridDownloadChargement.Visibility = Visibility.Hidden;
                 setting.imgGridDownloadRefuse.Visibility = Visibility.Visible;
                 setting.lblInfoGridTelechargementEtDecompression.Content = "Mise à jour terminé avec erreurs.";
+                MajEnErreur = true;
             }
         }
 
@@ -807,6 +835,7 @@ namespace _dorviZo
             else
             {
                 setting.lblAvancementClient.Content = "Terminée avec des erreurs";
+                MajEnErreur = true;
             }
         }
 
