@@ -79,12 +79,12 @@ namespace _dorviZo
         {
             miseAJourListeDevisAvecFiltre();
         }
-        private void dataGridListeCommande_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        private void dataGridListeDevis_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
             // Nothing is selected when the double-click lands outside a row.
-            if (dataGridListeCommande.SelectedItem == null)
+            if (dataGridListeDevis.SelectedItem == null)
                 return;
-            FicheDevis fiche = new FicheDevis(dataGridListeCommande.SelectedItem);
+            FicheDevis fiche = new FicheDevis(dataGridListeDevis.SelectedItem);
             this.NavigationService.Navigate(fiche);
         }
 

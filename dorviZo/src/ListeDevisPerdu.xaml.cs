@@ -25,12 +25,12 @@ namespace _dorviZo
             this.DataContext = clientFiltre.LstDevisPerdu;
         }
 
-        private void dataGridListeCommande_MouseDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        private void dataGridListeDevis_MouseDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
             // A double-click on a header or empty area leaves no selection, so nothing opens.
-            if (dataGridListeCommande.SelectedItem == null)
+            if (dataGridListeDevis.SelectedItem == null)
                 return;
-            FicheDevis fiche = new FicheDevis(dataGridListeCommande.SelectedItem);
+            FicheDevis fiche = new FicheDevis(dataGridListeDevis.SelectedItem);
             this.NavigationService.Navigate(fiche);
         }
     }

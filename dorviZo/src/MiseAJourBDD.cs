@@ -114,13 +114,13 @@ namespace _dorviZo
                     entry.Extract(dossierExtraction, ExtractExistingFileAction.OverwriteSilently);
                 }
             }
-            foreach (string repertoire in Directory.GetFiles(@"C:\ExportNAV\Files\Images\Commandes\"))
+            foreach (string fichier in Directory.GetFiles(@"C:\ExportNAV\Files\Images\Commandes\"))
             {
-                File.Copy(repertoire, @"C:\Data\MELREZOCommercial\Images\Commandes\" + repertoire.Split('\\')[repertoire.Split('\\').Length - 1], true);
+                File.Copy(fichier, @"C:\Data\MELREZOCommercial\Images\Commandes\" + fichier.Split('\\')[fichier.Split('\\').Length - 1], true);
             }
-            foreach (string repertoire in Directory.GetFiles(@"C:\ExportNAV\Files\Images\Devis\"))
+            foreach (string fichier in Directory.GetFiles(@"C:\ExportNAV\Files\Images\Devis\"))
             {
-                File.Copy(repertoire, @"C:\Data\MELREZOCommercial\Images\Devis\" + repertoire.Split('\\')[repertoire.Split('\\').Length - 1], true);
+                File.Copy(fichier, @"C:\Data\MELREZOCommercial\Images\Devis\" + fichier.Split('\\')[fichier.Split('\\').Length - 1], true);
             }
         }
 

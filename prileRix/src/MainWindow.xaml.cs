@@ -19,7 +19,7 @@ namespace _prileRix
         private string _unitSize;
         private double _completeSize;
         Progress<Double> progress;
-        Progress<string> progress2;
+        Progress<string> progressTexte;
 
         public double TotalSize
         {
@@ -50,7 +50,7 @@ namespace _prileRix
                 pgMAJ.Value = value;
             });
 
-            progress2 = new Progress<string>(value =>
+            progressTexte = new Progress<string>(value =>
             {
                 lblProgressMAJ.Content = value;
             });
@@ -113,7 +113,7 @@ namespace _prileRix
         private void majProgressBar()
         {
             IProgress<double> progressValue = progress;
-            IProgress<string> progressText = progress2;
+            IProgress<string> progressText = progressTexte;
 
             // CompleteSize stays in bytes and is scaled here to the unit chosen for TotalSize, so
             // both values match the bar's Maximum. Example: 3,145,728 bytes done in "Mo" reports

@@ -378,22 +378,22 @@ namespace _dorviZo.Class
             // This blank cell pushes the totals table into the right-hand column.
             tableF.RowGroups[0].Rows[0].Cells.Add(new TableCell(new Paragraph(new Run(" "))));
 
-            var tableTemp = new Table();
-            tableTemp.Columns.Add(new TableColumn());
-            tableTemp.RowGroups.Add(new TableRowGroup());
-            tableTemp.RowGroups[0].Rows.Add(new TableRow());
-            tableTemp.RowGroups[0].Rows[0].Cells.Add(new TableCell(new Paragraph(new Run("Montant HT : " + (this.MontantTotalHT - this.Escompte).ToString("#,##0.00") + " €"))));
-            tableTemp.RowGroups[0].Rows.Add(new TableRow());
+            var tableTotal = new Table();
+            tableTotal.Columns.Add(new TableColumn());
+            tableTotal.RowGroups.Add(new TableRowGroup());
+            tableTotal.RowGroups[0].Rows.Add(new TableRow());
+            tableTotal.RowGroups[0].Rows[0].Cells.Add(new TableCell(new Paragraph(new Run("Montant HT : " + (this.MontantTotalHT - this.Escompte).ToString("#,##0.00") + " €"))));
+            tableTotal.RowGroups[0].Rows.Add(new TableRow());
             // HT is printed net of the discount, so HT + TVA = TTC: with HT 1000 and Escompte 100
             // it shows 900 + 180 = 1080.
-            tableTemp.RowGroups[0].Rows[1].Cells.Add(new TableCell(new Paragraph(new Run("TVA 20 % : " + this.TVA.ToString("#,##0.00") + " €"))));
-            tableTemp.RowGroups[0].Rows.Add(new TableRow());
-            tableTemp.RowGroups[0].Rows[2].Cells.Add(new TableCell(new Paragraph(new Run("Montant TTC : " + this.MontantTotalTTC.ToString("#,##0.00") + " €"))));
+            tableTotal.RowGroups[0].Rows[1].Cells.Add(new TableCell(new Paragraph(new Run("TVA 20 % : " + this.TVA.ToString("#,##0.00") + " €"))));
+            tableTotal.RowGroups[0].Rows.Add(new TableRow());
+            tableTotal.RowGroups[0].Rows[2].Cells.Add(new TableCell(new Paragraph(new Run("Montant TTC : " + this.MontantTotalTTC.ToString("#,##0.00") + " €"))));
 
-            tableTemp.BorderThickness = new Thickness(1);
-            tableTemp.BorderBrush = new SolidColorBrush(Color.FromRgb(0, 0, 0));
+            tableTotal.BorderThickness = new Thickness(1);
+            tableTotal.BorderBrush = new SolidColorBrush(Color.FromRgb(0, 0, 0));
 
-            tableF.RowGroups[0].Rows[0].Cells.Add(new TableCell(tableTemp));
+            tableF.RowGroups[0].Rows[0].Cells.Add(new TableCell(tableTotal));
 
             doc.Blocks.Add(groupFooter);
 

@@ -66,16 +66,16 @@ namespace _dorviZo.Mapping
             .ExecuteUpdate();
         }
 
-        public static List<Devis> getLstDevisByFiltre(string NoCommande, string Reference, string NomClient, string[] vendeur)
+        public static List<Devis> getLstDevisByFiltre(string NoDevis, string Reference, string NomClient, string[] vendeur)
         {
             ICriteria crit = NHibernateHelper.Session.CreateCriteria(typeof(Devis), "devis");
             // An empty string means no filter; a null argument gets past this check and goes on
             // into the criteria.
-            if (NoCommande != "")
+            if (NoDevis != "")
             {
                 // Matching is a case-insensitive substring; % or _ typed by the user act as
                 // wildcards.
-                crit.Add(Restrictions.InsensitiveLike("No", "%" + NoCommande + "%"));
+                crit.Add(Restrictions.InsensitiveLike("No", "%" + NoDevis + "%"));
             }
 
             // An empty seller array means all sellers are returned.
