@@ -26,21 +26,21 @@ namespace _dorviZo
         {
             // The data context is always the Client set in the constructor; with the parameterless
             // constructor it would be null.
-            ListeCommande listeCommande = new ListeCommande((Client)this.DataContext);
+            ListeCommande listeCommande = new ListeCommande(this.DataContext);
             this.NavigationService.Navigate(listeCommande);
         }
 
         private void btnNbDevisEnCours_Click(object sender, RoutedEventArgs e)
         {
             // Opens open quotes for this customer only.
-            ListeDevis listeDevis = new ListeDevis((Client)this.DataContext);
+            ListeDevis listeDevis = new ListeDevis(this.DataContext);
             this.NavigationService.Navigate(listeDevis);
         }
 
         private void btnNbDevisPerdu_Click(object sender, RoutedEventArgs e)
         {
             // Opens lost quotes for this customer only.
-            ListeDevisPerdu listeDevisPerdu = new ListeDevisPerdu((Client)this.DataContext);
+            ListeDevisPerdu listeDevisPerdu = new ListeDevisPerdu(this.DataContext);
             this.NavigationService.Navigate(listeDevisPerdu);
         }
     }

@@ -180,7 +180,7 @@ namespace _dorviZo
                         lstClientNAV.Add(client);
                     }
                     i++;
-                    bgWorkerClient.ReportProgress((int)(double.Parse(i.ToString()) / count * 100));
+                    bgWorkerClient.ReportProgress((int)(i / count * 100));
                 }
             }
         }
@@ -229,7 +229,7 @@ namespace _dorviZo
                         lstContactNAV.Add(contact);
                     }
                     i++;
-                    bgWorkerContact.ReportProgress((int)(double.Parse(i.ToString()) / count * 100));
+                    bgWorkerContact.ReportProgress((int)(i / count * 100));
                 }
             }
         }
@@ -278,7 +278,7 @@ namespace _dorviZo
                         }
                     }
                     i++;
-                    bgWorkerAdresseClient.ReportProgress((int)(double.Parse(i.ToString()) / count * 100));
+                    bgWorkerAdresseClient.ReportProgress((int)(i / count * 100));
                 }
             }
         }
@@ -363,7 +363,7 @@ namespace _dorviZo
                         lstCommandeNAV.Add(commande);
                     }
                     i++;
-                    bgWorkerCommande.ReportProgress((int)(double.Parse(i.ToString()) / count * 100));
+                    bgWorkerCommande.ReportProgress((int)(i / count * 100));
                 }
             }
             using (StreamReader sr = new StreamReader(@"C:\ExportNAV\Files\CommandeLigne.csv"))
@@ -403,7 +403,7 @@ namespace _dorviZo
                         }
                     }
                     i++;
-                    bgWorkerCommande.ReportProgress((int)(double.Parse(i.ToString()) / count * 100));
+                    bgWorkerCommande.ReportProgress((int)(i / count * 100));
                 }
             }
         }
@@ -486,7 +486,7 @@ namespace _dorviZo
                         lstDevisNAV.Add(devis);
                     }
                     i++;
-                    bgWorkerDevis.ReportProgress((int)(double.Parse(i.ToString()) / count * 100));
+                    bgWorkerDevis.ReportProgress((int)(i / count * 100));
                 }
             }
             using (StreamReader sr = new StreamReader(@"C:\ExportNAV\Files\DevisLigne.csv"))
@@ -527,7 +527,7 @@ namespace _dorviZo
                         }
                     }
                     i++;
-                    bgWorkerDevis.ReportProgress((int)(double.Parse(i.ToString()) / count * 100));
+                    bgWorkerDevis.ReportProgress((int)(i / count * 100));
                 }
             }
         }
@@ -558,7 +558,7 @@ namespace _dorviZo
                     commentaire.ContactInterne = commentaireCSV.Split(';')[6];
                     lstCommentaireNAV.Add(commentaire);
                     i++;
-                    bgWorkerCommentaire.ReportProgress((int)(double.Parse(i.ToString()) / count * 100));
+                    bgWorkerCommentaire.ReportProgress((int)(i / count * 100));
                 }
             }
         }

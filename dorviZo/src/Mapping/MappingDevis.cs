@@ -98,7 +98,7 @@ namespace _dorviZo.Mapping
             // lines.
             crit.SetResultTransformer(CriteriaSpecification.DistinctRootEntity);
             
-            return new List<Devis>((IEnumerable<Devis>)crit.List<Devis>());
+            return new List<Devis>(crit.List<Devis>());
         }
 
     }
