@@ -59,9 +59,8 @@ namespace _dorviZo.Mapping
 
         public static List<Client> getAllClient(bool withDevisCmd, bool withContact)
         {
-            List<string> codeVendeur = new List<string>();
             // Empty filters and both display flags set return every client and prospect.
-            return getLstClientByNamePostCodeCityVendeur("", "", "", codeVendeur.ToArray(), withDevisCmd, withContact, true, true);
+            return getLstClientByNamePostCodeCityVendeur("", "", "", new string[0], withDevisCmd, withContact, true, true);
         }
 
         /// <summary>

@@ -98,8 +98,7 @@ namespace _dorviZo.Mapping
             // Keeps each order once in the result list.
             cr.SetResultTransformer(CriteriaSpecification.DistinctRootEntity);
 
-            List<Commande> lstCde = new List<Commande>(cr.List<Commande>());
-            return lstCde;
+            return new List<Commande>(cr.List<Commande>());
         }
 
         /// <summary>
@@ -120,9 +119,7 @@ namespace _dorviZo.Mapping
             }
 
             // Every matching order is loaded and summed in memory rather than in the database.
-            List<Commande> lstCde = cr.List<Commande>().ToList();
-
-            return lstCde.Sum(c => c.MontantTotalHT);
+            return cr.List<Commande>().Sum(c => c.MontantTotalHT);
         }
 
         /// <summary>
@@ -142,9 +139,7 @@ namespace _dorviZo.Mapping
                 cr.Add(Restrictions.Eq("CodeVendeur", vendeur));
             }
 
-            List<Commande> lstCde = cr.List<Commande>().ToList();
-
-            return lstCde.Count;
+            return cr.List<Commande>().Count;
         }
 
         /// <summary>

@@ -15,11 +15,9 @@ namespace _dorviZo.Mapping
         /// </summary>
         public static Class.Version getVersionDataBase()
         {
-            Class.Version version = NHibernateHelper.Session.CreateCriteria(typeof(Class.Version))
+            return NHibernateHelper.Session.CreateCriteria(typeof(Class.Version))
                                          .Add(Restrictions.Eq("Code", "VERSION_BDD"))
                                          .UniqueResult<Class.Version>();
-
-            return version;
         }
 
         /// <summary>

@@ -26,8 +26,7 @@ namespace _dorviZo.NAVISION
         {
             // The window is one calendar month back from now, e.g. 31 March gives 28 or 29
             // February, per AddMonths.
-            DateTime date = DateTime.Now;
-            date = date.AddMonths(-1);
+            DateTime date = DateTime.Now.AddMonths(-1);
 
             var nav = new NAVEntities();
             // The list is loaded first so that Contains is translated into an SQL IN clause on the
@@ -40,8 +39,7 @@ namespace _dorviZo.NAVISION
 
         public static List<C2MA2P_Sales_Header> getLstDevisPartiel()
         {
-            DateTime date = DateTime.Now;
-            date = date.AddMonths(-1);
+            DateTime date = DateTime.Now.AddMonths(-1);
 
             var nav = new NAVEntities();
             // Same as for orders, with the "DV" prefix.
