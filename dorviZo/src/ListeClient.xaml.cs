@@ -3,11 +3,8 @@ using System.Linq;
 using _dorviZo.Class;
 using _dorviZo.Mapping;
 using System.Windows.Controls;
-using System.Windows.Controls.Primitives;
 using System.Windows;
-using System.CodeDom.Compiler;
 using System.Windows.Input;
-using System.Windows.Markup;
 
 namespace _dorviZo
 {
